@@ -1,0 +1,35 @@
+using UnityEngine;
+
+public class Scaler : MonoBehaviour {
+	
+	public float edithorWidth;
+	public float edithorHeight;
+	public bool background;
+	public static float scaleX;
+	public static float scaleY;
+	
+	void Awake () 
+	{
+		// Ratio of the device screen to the design size; a wider phone than the design (ratio
+		// above 1) stretches the object sideways by that factor.
+		float phoneScreeenRatio=(float)Screen.width/((float)Screen.height);
+		float developerScreenRatio=edithorWidth/edithorHeight;
+		scaleX=Screen.width/(edithorWidth);
+		scaleY=Screen.height/edithorHeight;
+		// Backgrounds scale only in X so they keep full height; other objects scale both axes
+		// uniformly.
+		if(background)
+		{
+			transform.localScale=new Vector3(transform.localScale.x * phoneScreeenRatio/developerScreenRatio,transform.localScale.y,transform.localScale.z);
+			transform.position=new Vector3(transform.position.x * phoneScreeenRatio/developerScreenRatio,transform.position.y);
+		}
+		else
+		{
+			transform.localScale=new Vector3(transform.localScale.x * phoneScreeenRatio/developerScreenRatio,transform.localScale.y*phoneScreeenRatio/developerScreenRatio,transform.localScale.z);
+			transform.position=new Vector3(transform.position.x * phoneScreeenRatio/developerScreenRatio,transform.position.y * phoneScreeenRatio/developerScreenRatio);
+		}
+		// Runs once; scaleX and scaleY stay static for other scripts to read.
+		enabled=false;
+		
+	}
+}
