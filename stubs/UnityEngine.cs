@@ -102,6 +102,7 @@ namespace UnityEngine {
 					Resume(r.owner, r.body);
 				}
 			}
+			invokes.RemoveAll(r => !r.owner);
 			foreach (Routine r in invokes.ToList()) if (r.owner.live && Time.time >= r.until) { r.until += r.rate; r.owner.Call(r.method); }
 			foreach (GameObject g in GameObject.all.ToList()) {
 				Rigidbody body = g.rigidbody;
