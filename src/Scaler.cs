@@ -21,12 +21,12 @@ public class Scaler : MonoBehaviour {
 		if(background)
 		{
 			transform.localScale=new Vector3(transform.localScale.x * phoneScreeenRatio/developerScreenRatio,transform.localScale.y,transform.localScale.z);
-			transform.position=new Vector3(transform.position.x * phoneScreeenRatio/developerScreenRatio,transform.position.y);
+			transform.position=new Vector3(transform.position.x * phoneScreeenRatio/developerScreenRatio,transform.position.y,transform.position.z);
 		}
 		else
 		{
 			transform.localScale=new Vector3(transform.localScale.x * phoneScreeenRatio/developerScreenRatio,transform.localScale.y*phoneScreeenRatio/developerScreenRatio,transform.localScale.z);
-			transform.position=new Vector3(transform.position.x * phoneScreeenRatio/developerScreenRatio,transform.position.y * phoneScreeenRatio/developerScreenRatio);
+			transform.position=new Vector3(transform.position.x * phoneScreeenRatio/developerScreenRatio,transform.position.y * phoneScreeenRatio/developerScreenRatio,transform.position.z);
 		}
 		// Runs once; scaleX and scaleY stay static for other scripts to read.
 		enabled=false;

@@ -43,7 +43,7 @@ public class Tutorial : MonoBehaviour {
 			items[1].gameObject.SetActive(false);
 			animation.Play("TutorialLeft");
 			yield return new WaitForSeconds(animation["TutorialLeft"].length);
-			items[3].gameObject.SetActive(false);
+			items[2].gameObject.SetActive(false);
 			animation.Play("TutorialRight");
 			yield return new WaitForSeconds(animation["TutorialRight"].length);
 		}

@@ -39,12 +39,12 @@ public class GameTests {
 		foreach (Scaler scaler in new[] { plain, background }) {
 			scaler.edithorWidth = 800;
 			scaler.edithorHeight = 600;
-			scaler.transform.position = new Vector3(1, 1);
+			scaler.transform.position = new Vector3(1, 1, 3);
 		}
 		Engine.Frame(0.25f);
 		Assert.Equal(new Vector3(2, 2, 1), plain.transform.localScale);
 		Assert.Equal(new Vector3(2, 1, 1), background.transform.localScale);
-		Assert.Equal(new Vector3(2, 2), plain.transform.position);
+		Assert.Equal(new Vector3(2, 2, 3), plain.transform.position);
 		Assert.Equal(new Vector3(2, 1), new Vector3(Scaler.scaleX, Scaler.scaleY));
 		Assert.False(plain.enabled);
 	}
