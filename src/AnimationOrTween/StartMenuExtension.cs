@@ -1,9 +1,5 @@
 using UnityEngine;
 
-using AnimationOrTween;
-
-internal class am { }
-
 namespace AnimationOrTween
 {
 	/// <summary>
